@@ -1,0 +1,13 @@
+/*
+ * Asset quality tiers: UNKNOWN first at zero, then LD, HD and XHD.
+ */
+namespace Branono
+{
+	public enum AssetsDefinition
+	{
+		UNKNOWN,
+		LD,
+		HD,
+		XHD
+	}
+}

@@ -1,0 +1,9 @@
+namespace Branono
+{
+	public class DefaultLanguageFileMatcher : DefaultLanguageFileMatcherAndroid
+	{
+		public DefaultLanguageFileMatcher ()
+		{
+		}
+	}
+}

@@ -1,0 +1,4 @@
+namespace Branono
+{
+    public class DeviceInfos : DeviceInfosAndroid { }
+}

@@ -1,0 +1,10 @@
+/*
+ * Context events; START, numbered zero, is the only value.
+ */
+namespace strange.extensions.context.api
+{
+	public enum ContextEvent
+	{
+		START
+	}
+}

@@ -1,0 +1,11 @@
+/*
+ * Context failures: no context view, or no mediation binder available.
+ */
+namespace strange.extensions.context.api
+{
+	public enum ContextExceptionType
+	{
+		NO_CONTEXT_VIEW,
+		NO_MEDIATION_BINDER
+	}
+}

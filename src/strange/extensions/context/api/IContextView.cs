@@ -1,0 +1,12 @@
+/*
+ * An IView that also carries a settable IContext.
+ */
+using strange.extensions.mediation.api;
+
+namespace strange.extensions.context.api
+{
+	public interface IContextView : IView
+	{
+		IContext context{get;set;}
+	}
+}

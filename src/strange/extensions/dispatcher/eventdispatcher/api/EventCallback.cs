@@ -1,0 +1,7 @@
+/*
+ * Event callback type that receives the IEvent payload.
+ */
+namespace strange.extensions.dispatcher.eventdispatcher.api
+{
+	public delegate void EventCallback(IEvent payload);
+}

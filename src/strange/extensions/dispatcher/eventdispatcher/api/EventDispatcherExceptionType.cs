@@ -1,0 +1,12 @@
+/*
+ * Event dispatch failures: null event key, type mismatch, or target invocation error.
+ */
+namespace strange.extensions.dispatcher.eventdispatcher.api
+{
+	public enum EventDispatcherExceptionType
+	{
+		EVENT_KEY_NULL,
+		EVENT_TYPE_MISMATCH,
+		TARGET_INVOCATION
+	}
+}
