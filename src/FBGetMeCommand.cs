@@ -1,3 +1,4 @@
+using Branono;
 using UnityEngine;
 using Facebook;
 using strange.extensions.command.impl;

@@ -1,3 +1,4 @@
+using Branono;
 using UnityEngine;
 using strange.extensions.command.impl;
 using Boomlagoon.JSON;

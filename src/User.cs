@@ -40,9 +40,9 @@ public class User : IUser
 		vo = new UserVO();
 		vo.FromJson(storage.JsonData);
 
-		BestScore = vo.BestScore;
-		ExistInParse = vo.ExistInParse;
-		AlreadyRate = vo.AlreadyRate;
+		bestScore = vo.BestScore;
+		existInParse = vo.ExistInParse;
+		alreadyRate = vo.AlreadyRate;
 		
 		if(BestScore == 0)
 		{
@@ -54,6 +54,7 @@ public class User : IUser
 	{
 		vo.BestScore = BestScore;
 		vo.ExistInParse = ExistInParse;
+		vo.AlreadyRate = AlreadyRate;
 		
 		storage.Save(vo.ToJson());
 	}

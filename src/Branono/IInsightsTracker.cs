@@ -1,3 +1,4 @@
+using UnityEngine;
 /*
  * Event tracker: Initialize takes an optional user id, TrackEvent records an integer event id with
  * optional JSON data and a timestamp defaulting to -1, and SendEvent sends.

@@ -9,7 +9,7 @@ namespace Branono.Services
 		{
 		}
 		
-		public FacebookApiData(string query, Facebook.HttpMethod method, Facebook.FacebookDelegate callback, Dictionary<string, string> formData)
+		public FacebookApiData(string query, Facebook.HttpMethod method, Facebook.FacebookDelegate callback, Dictionary<string, string> formData = null)
 		{
 			Query = query;
 			Method = method;

@@ -1,0 +1,9 @@
+/*
+ * Marks the data objects the Facebook adapters take (init, login, API, feed, app request...).
+ */
+namespace Branono.Services
+{
+	public interface IFacebookData
+	{
+	}
+}
