@@ -1,8 +1,8 @@
 /*
  * PARSE_RANKING_RESULT (data: ParseRankingVO whose RankingType is the REFRESH_ event to answer):
  * orders the AppCenter's ranking records best score first, keeps 20 as uid -> RankingVO (for the
- * friends ranking only the player and his friends, whose scores go to the user), stores them in
- * IRanking and dispatches them.
+ * friends ranking only the player and his friends, whose scores go to the user, then the friend to
+ * beat is asked again for StartView), stores them in IRanking and dispatches them.
  */
 using System.Linq;
 using System.Collections.Generic;
@@ -42,7 +42,10 @@ public class ParseRankingResultCommand : EventCommand
 			ranking[record.GetString("uid")] = new RankingVO(record.GetString("picture"), record.GetString("name"), record.GetString("score"));
 
 		if (friends)
+		{
 			Ranking.FriendsRanking = ranking;
+			dispatcher.Dispatch(UserEvent.GET_FRIEND_TO_BEAT);
+		}
 		else
 			Ranking.GlobalRanking = ranking;
 

@@ -23,9 +23,10 @@ public sealed class Play : IDisposable
 	{
 		Directory.CreateDirectory(Data);
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Data);
-		string account = Path.Combine(Data, "..", "game-test-account.json");
-		File.Copy(Path.Combine(AppContext.BaseDirectory, "account.example.json"), account, true);
-		Environment.SetEnvironmentVariable("FACEBOOK_ACCOUNT", facebook ? account : Path.Combine(Data, "none.json"));
+		string account = Path.Combine(Data, "facebook-account.json");
+		if (facebook)
+			File.Copy(Path.Combine(AppContext.BaseDirectory, "account.example.json"), account);
+		Environment.SetEnvironmentVariable("FACEBOOK_ACCOUNT", account);
 		FB.Logout();
 		Console.SetOut(TextWriter.Synchronized(output));
 		int port = FreePort();

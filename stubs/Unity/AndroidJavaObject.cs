@@ -135,14 +135,13 @@ namespace UnityEngine
 			return texts.TryGetValue(key, out text) ? text : "";
 		}
 
-		// The notification parameters and channels, which the device keeps across runs.
+		// The notification parameters and channels, which the device keeps across runs (read at each
+		// call: a restart may move the data folder while the SDK's objects live on).
 		static string KeptFile { get { return Path.Combine(Application.persistentDataPath, "device-notifications.json"); } }
 
 		JsonObject Kept()
 		{
-			if (kept == null)
-				kept = File.Exists(KeptFile) ? JsonNode.Parse(File.ReadAllText(KeptFile)).AsObject() : new JsonObject { ["params"] = new JsonObject(), ["channels"] = new JsonArray() };
-			return kept;
+			return kept = File.Exists(KeptFile) ? JsonNode.Parse(File.ReadAllText(KeptFile)).AsObject() : new JsonObject { ["params"] = new JsonObject(), ["channels"] = new JsonArray() };
 		}
 
 		void Keep() { File.WriteAllText(KeptFile, kept.ToJsonString(PlayerPrefs.Readable)); }
