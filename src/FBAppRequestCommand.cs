@@ -108,14 +108,14 @@ public class FBAppRequestCommand : EventCommand
 				{
 					foreach (JSONValue val in jsonArray)
 					{
+						if (this.userIds.Count >= 50)
+							break;
+
 						JSONObject user = val.Obj;
 						string idString = user.GetString("id");
 						
 						if (idString != null)
 							this.userIds.Add(idString);
-
-						if (this.userIds.Count >= 50)
-							break;
 					}
 				}
 			}

@@ -47,7 +47,7 @@ namespace Branono
 
             request.Authorization = Hmac.Get256(variables.ToString(), privateKey);
             request.Variables = variables.ToDictionary();
-            request.Url += "/" + variables.ResourceId;
+            request.Url += "/" + resourceId;
             buildRequestLoader(request, httpDelegate);
         }
 
