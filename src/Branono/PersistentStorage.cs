@@ -27,15 +27,7 @@ namespace Branono
 
 		public bool Load()
 		{
-			JsonData = null;
-			try
-			{
-				if (File.Exists(FilePath))
-				{
-					JsonData = JSONObject.Parse(File.ReadAllText(FilePath));
-				}
-			}
-			catch (Exception) { }
+			JsonData = File.Exists(FilePath) ? JSONObject.Parse(File.ReadAllText(FilePath)) : null;
 
 			bool loaded = JsonData != null;
 			if (!loaded)
