@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -44,6 +46,7 @@ public class FacebookTests
 			Assert.Equal(Global, Ranks(play));
 			Assert.Equal(20, play.Get<IRanking>().GlobalRanking.Count);
 			Assert.Contains("    Title \"Beat Sam\"\n", play.Screen);
+			Assert.Contains("    Friend [texture avatar.png]\n", play.Screen);
 			Assert.Contains("    FriendScore \"5\"\n", play.Screen);
 			play.Run("click BtnFriends", "wait 1");
 			Assert.Equal("Kim 12,Sam 5,Alex 0", Ranks(play));
@@ -60,14 +63,20 @@ public class FacebookTests
 			Round(play, 6);
 			Assert.Contains("    LabelUp \"Alex\\n6\"\n", play.Screen);
 			Assert.Contains("    LabelDown \"Sam\\n5\"\n", play.Screen);
+			Assert.Contains("    MeAvatar [texture avatar.png]\n", play.Screen);
+			Assert.Contains("    FriendAvatar [texture avatar.png]\n", play.Screen);
 			play.Printed();
 			play.Run("click BtnShare", "wait 1");
 			string printed = play.Printed();
 			Assert.Contains("facebook: published /me/example-game:beat {\"friend\":", printed);
 			Assert.Contains("\"fb:explicitly_shared\":\"true\",\"fb:profile_id\":\"1002\"}", printed);
 			Assert.DoesNotContain("push to", printed);
+			// A friend whose picture the account file no longer holds shows none.
+			string account = Environment.GetEnvironmentVariable("FACEBOOK_ACCOUNT");
+			File.WriteAllText(account, File.ReadAllText(account).Replace("\"1003\"", "\"1004\""));
 			Round(play, 13);
 			Assert.Contains("    LabelDown \"Kim\\n12\"\n", play.Screen);
+			Assert.Contains("    FriendAvatar [texture none]\n", play.Screen);
 			play.Run("click BtnSkip", "wait 1");
 			printed = play.Printed();
 			Assert.Contains("push to fbuid=1003: Alex has just beaten your score in Halfpipe! (beat_friend)\n", printed);
@@ -87,7 +96,7 @@ public class FacebookTests
 			Round(play, 4);
 			Assert.Contains("    BestScoreLabel \"4\"\n", play.Screen);
 			Assert.Contains("appcenter: POST /appcenter/ranking/PUT/1001 ", play.Output);
-			Assert.Contains("\"uid\":\"1001\",\"name\":\"Alex\",\"picture\":\"http://127.0.0.1:8765/files/avatar.png\",\"score\":\"4\"}", play.Output);
+			Assert.Contains("\"uid\":\"1001\",\"name\":\"Alex\",\"picture\":\"" + Config.Instance.AppCenterUrl + "/files/avatar.png\",\"score\":\"4\"}", play.Output);
 			play.Printed();
 			play.Run("click BtnShare", "wait 1");
 			Assert.Contains("facebook: published /me/example-game:share {\"best_score\":", play.Output);

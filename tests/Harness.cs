@@ -1,7 +1,8 @@
 /*
  * Runs the game in this process as the host does: a fresh persistent data folder, the AppCenter
- * stand-in on a free loopback port with Config pointed at it, the output captured, and the
- * navigation scene built by GameHost. Tests run one at a time: the engine is one process-wide scene.
+ * stand-in on a free loopback port with Config and the example account's pictures pointed at it,
+ * the output captured, and the navigation scene built by GameHost.
+ * Tests run one at a time: the engine is one process-wide scene.
  */
 using System;
 using System.IO;
@@ -23,13 +24,13 @@ public sealed class Play : IDisposable
 	{
 		Directory.CreateDirectory(Data);
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Data);
+		int port = FreePort();
 		string account = Path.Combine(Data, "facebook-account.json");
 		if (facebook)
-			File.Copy(Path.Combine(AppContext.BaseDirectory, "account.example.json"), account);
+			File.WriteAllText(account, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "account.example.json")).Replace(":8765/", ":" + port + "/"));
 		Environment.SetEnvironmentVariable("FACEBOOK_ACCOUNT", account);
 		FB.Logout();
 		Console.SetOut(TextWriter.Synchronized(output));
-		int port = FreePort();
 		if (server)
 		{
 			this.server = new AppCenterServer(port, null);

@@ -35,6 +35,7 @@ public static class FBSettings
 // Answers come at the next frame, as the native SDK's callbacks do.
 public static class FB
 {
+	public const string GraphUrl = "https://graph.facebook.com/";
 	private static List<string> scopes = new List<string>();
 	private static int lastId;
 
@@ -48,6 +49,27 @@ public static class FB
 	{
 		string path = Environment.GetEnvironmentVariable("FACEBOOK_ACCOUNT") ?? "facebook-account.json";
 		return File.Exists(path) ? JSONObject.Parse(File.ReadAllText(path)) : null;
+	}
+
+	// The Graph's picture endpoint (https://graph.facebook.com/{id}/picture): the address the account file
+	// gives as the picture of that id, the player's or a friend's; "" when it holds none, so the request fails.
+	public static string PictureAddress(string graphUrl)
+	{
+		string id = graphUrl.Substring(GraphUrl.Length).Split('/')[0];
+		JSONObject account = Account();
+		if (account == null)
+			return "";
+		if (account.GetString("id") == id)
+			return account.GetString("picture");
+		foreach (string list in new[] { "friends", "invitable_friends" })
+		{
+			foreach (JSONValue friend in account.GetArray(list) ?? new JSONArray())
+			{
+				if (friend.Obj.GetString("id") == id)
+					return friend.Obj.GetString("picture");
+			}
+		}
+		return "";
 	}
 
 	private static void Answer(FacebookDelegate callback, string text, string error = null)

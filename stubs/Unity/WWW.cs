@@ -1,4 +1,5 @@
 // Stand-in for the engine's WWW and WWWForm: HTTP through HttpClient; a coroutine that yields a WWW waits until it is done.
+// Facebook's Graph pictures are asked of the Facebook stand-in, which gives the address from its account file.
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
@@ -22,7 +23,7 @@ namespace UnityEngine
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			this.url = url;
+			this.url = url.StartsWith(FB.GraphUrl) ? FB.PictureAddress(url) : url;
 			Interlocked.Increment(ref inFlight);
 			Send(postData, headers);
 		}
