@@ -208,6 +208,31 @@ public class SdkTests
 		}
 	}
 
+	// The camera on a 1136 x 640 screen (half-height 5, half-width 8.875), with no dead zone: it holds
+	// the rider at its anchor's edge of the view, so top left ends 8.875 to his right and 5 below him.
+	[Fact]
+	public void CameraFollowsFromItsAnchorPoint()
+	{
+		using (Play play = new Play().Boot())
+		{
+			CameraScript camera = Camera.main.gameObject.AddComponent<CameraScript>();
+			camera.followObject = new GameObject("Rider");
+			camera.minPositionX = camera.minPositionY = -100;
+			camera.maxPositionX = camera.maxPositionY = 100;
+			var ends = new[] { (CameraScript.CameraAnchorPointType.TOP_LEFT, 8.875, -5.0), (CameraScript.CameraAnchorPointType.RIGHT, -8.875, 0.0),
+				(CameraScript.CameraAnchorPointType.LEFT, 8.875, 0.0), (CameraScript.CameraAnchorPointType.BOTTOM, 0.0, 5.0),
+				(CameraScript.CameraAnchorPointType.BOTTOM_RIGHT, -8.875, 5.0) };
+			foreach (var (anchor, x, y) in ends)
+			{
+				camera.anchorPoint = anchor;
+				camera.transform.position = new Vector3(0, 0, 0);
+				play.Run("wait 0.05");
+				Assert.Equal(x, camera.transform.position.x, 3);
+				Assert.Equal(y, camera.transform.position.y, 3);
+			}
+		}
+	}
+
 	// The engine scene's parts, disabled: only the messages sent run.
 	[Fact]
 	public void EngineShowsComboShakesAndEndsTheRound()

@@ -26,7 +26,7 @@ namespace Branono
             request.Authorization = Hmac.Get256(string.Empty, privateKey);
 
             if (searchKey != string.Empty && withValue != string.Empty)
-                request.Url += "?search=" + withValue + "&in=" + searchKey;
+                request.Url += "?search=" + Uri.EscapeDataString(withValue) + "&in=" + Uri.EscapeDataString(searchKey);
 
             buildRequestLoader(request, httpDelegate);
         }

@@ -53,7 +53,7 @@ namespace Branono {
             Debug.Log("resolution : " + Camera.main.pixelWidth + "x" + Camera.main.pixelHeight);
 
             float originalRatio = originalWidth / originalHeight;
-            float ratio = Camera.main.pixelWidth / Camera.main.pixelHeight;
+            float ratio = (float)Camera.main.pixelWidth / Camera.main.pixelHeight;
 
             Debug.Log("originalRatio " + originalRatio);
             Debug.Log("ratio " + ratio);
@@ -109,22 +109,22 @@ namespace Branono {
                     deadRectangle = new Rect(deadZoneLeft + width, deadZoneBottom + height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
                 case CameraAnchorPointType.RIGHT:
-                    deadRectangle = new Rect(deadZoneLeft + width, deadZoneBottom + height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
+                    deadRectangle = new Rect(deadZoneLeft + width, deadZoneBottom, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
                 case CameraAnchorPointType.BOTTOM_RIGHT:
-                    deadRectangle = new Rect(deadZoneLeft + width, deadZoneBottom + height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
+                    deadRectangle = new Rect(deadZoneLeft + width, deadZoneBottom - height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
                 case CameraAnchorPointType.BOTTOM:
-                    deadRectangle = new Rect(deadZoneLeft, deadZoneBottom, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
+                    deadRectangle = new Rect(deadZoneLeft, deadZoneBottom - height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
                 case CameraAnchorPointType.BOTTOM_LEFT:
                     deadRectangle = new Rect(deadZoneLeft - width, deadZoneBottom - height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
                 case CameraAnchorPointType.LEFT:
-                    deadRectangle = new Rect(deadZoneLeft - width, deadZoneBottom - height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
+                    deadRectangle = new Rect(deadZoneLeft - width, deadZoneBottom, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
                 case CameraAnchorPointType.TOP_LEFT:
-                    deadRectangle = new Rect(deadZoneLeft - width, deadZoneBottom - height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
+                    deadRectangle = new Rect(deadZoneLeft - width, deadZoneBottom + height, deadZoneRight - deadZoneLeft, deadZoneTop - deadZoneBottom);
                     break;
             }
 

@@ -6,8 +6,9 @@ namespace Branono
 	{
 		private AndroidJavaObject _deviceInfos;
 		
-		public DeviceInfosAndroid():base()
+		protected override void Awake()
 		{		
+			base.Awake();
 			// get java object
 			_deviceInfos = new AndroidJavaObject("com.branono.services.deviceinfos.DeviceInfos");
 			Locale = _deviceInfos.Call<string>("getLocale");
@@ -43,6 +44,7 @@ namespace Branono
 				case 1: DeviceConnectionType = ConnectionType.UNKNOWN; break;
 				case 0: DeviceConnectionType = ConnectionType.NONE; break;
 			}
+			UpdateReachabilityStatus();
 		}
 		
 		

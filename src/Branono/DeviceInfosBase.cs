@@ -39,7 +39,7 @@ namespace Branono
 
 		protected bool _debug;
 		
-		public DeviceInfosBase()
+		protected virtual void Awake()
 		{
 			UserAgent = "unkkown";
 			Locale = "en_US";

@@ -23,8 +23,9 @@ namespace Branono
 		[DllImport ("__Internal", EntryPoint="ALUDeviceInfos_IsAppInstalled")]
 		private static extern bool ALUDeviceInfos_IsAppInstalled(string scheme);
 	    
-		public DeviceInfosIPhone():base()
+		protected override void Awake()
 		{
+			base.Awake();
 			Locale = ALUDeviceInfos_GetLocale();
 			UserAgent = ALUDeviceInfos_GetUserAgent();
 			IsDeviceJailbroken = ALUDeviceInfos_IsDeviceJailbroken();

@@ -28,7 +28,7 @@ namespace Branono
 		public const uint MAGIC_SWAPPED = 0xde120495;
         private Dictionary<string, string> messages;
 
-		int swap (int ui)
+		uint swap (uint ui)
 		{
 			return swappedBytes ? ((ui << 24) | ((ui & 0xff00) << 8) | ((ui >> 8) & 0xff00) | (ui >> 24)) : ui;
 		}
@@ -39,15 +39,16 @@ namespace Branono
 					uint tag = this.reader.ReadUInt32 ();
 					if (tag != MAGIC && tag != MAGIC_SWAPPED) {
 						this.reader.Close ();
+						this.reader = null;
 						return null;
 					}
 					this.swappedBytes = tag == MAGIC_SWAPPED;
-					uint format = this.reader.ReadUInt32 ();
-					uint msgCount = this.reader.ReadUInt32 ();
-					uint originalOffset = this.reader.ReadUInt32 ();
-					uint translatedOffset = this.reader.ReadUInt32 ();
-					uint hash_table_size = this.reader.ReadUInt32 ();
-					uint hash_table_offset = this.reader.ReadUInt32 ();
+					uint format = this.swap (this.reader.ReadUInt32 ());
+					uint msgCount = this.swap (this.reader.ReadUInt32 ());
+					uint originalOffset = this.swap (this.reader.ReadUInt32 ());
+					uint translatedOffset = this.swap (this.reader.ReadUInt32 ());
+					uint hash_table_size = this.swap (this.reader.ReadUInt32 ());
+					uint hash_table_offset = this.swap (this.reader.ReadUInt32 ());
 					string[] originalStrings = this.GetStrings (msgCount, originalOffset);
 					string[] translatedStrings = this.GetStrings (msgCount, translatedOffset);
 					Dictionary<string, string> local1 = new Dictionary<string, string> (originalStrings.Length);
@@ -95,8 +96,8 @@ namespace Branono
 			uint i = 0;
 			while ((i < numberOfStrings)) {
 				this.stream.Seek ((offset + (i * 8)), SeekOrigin.Begin);
-				uint num4 = this.reader.ReadUInt32 ();
-				uint num5 = this.reader.ReadUInt32 ();
+				uint num4 = this.swap (this.reader.ReadUInt32 ());
+				uint num5 = this.swap (this.reader.ReadUInt32 ());
 				this.stream.Seek (num5, SeekOrigin.Begin);
 				byte[] bytes = this.reader.ReadBytes ((int)num4);
 

@@ -11,7 +11,7 @@ namespace Branono.Services
     public static class CloudConsts
     {
         // Request Protocol ====================================================
-        public const string RequestProtocol = "http://";
+        public const string RequestProtocol = "https://";
         // =====================================================================
         
         // Request host urls ===================================================

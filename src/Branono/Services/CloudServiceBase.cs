@@ -287,6 +287,7 @@ namespace Branono.Services {
         public void OnSuccessH( object result )
         {
             Debug.Log("Success");
+            isRequestInProgress = false;
             
             string response = result as string;
             
@@ -306,14 +307,13 @@ namespace Branono.Services {
             } else {
                 ProcessError( cloudResponse );
             }
-            
-            isRequestInProgress = false;
 
         }
 
         public void OnErrorH( string error )
         {
             Debug.Log(string.Format("Cloud Service Error :{0}", error));
+            isRequestInProgress = false;
         }
 
         public string Name { get {
