@@ -186,12 +186,13 @@ public class AudioEngine
 		musicChannel = new List<AudioClip>();
 		
     	go= new GameObject("Audioengine");
+        music = go.AddComponent<AudioSource>();
     	
-    	Object.DontDestroyOnLoad(fx);
+    	if (fx != null)
+    		Object.DontDestroyOnLoad(fx);
     	Object.DontDestroyOnLoad(music);
     	Object.DontDestroyOnLoad(go);
     	
-        music = go.AddComponent<AudioSource>();
 		music.playOnAwake = false;
         
 		fxChannel = new List<AudioSource>();

@@ -19,6 +19,7 @@ using Branono;
 public class CrossSellingDownloadImageCommand : EventCommand
 {
 	private Texture2D ImageTexture;
+	private string ImageUrl;
 	private IStorage Storage;
 
 
@@ -45,9 +46,9 @@ public class CrossSellingDownloadImageCommand : EventCommand
 				{
 					if (File.Exists(file)) 
 					{
-						// Match is by substring of the path: for campaign 7, cross-selling-7.png
-						// stays and cross-selling-5.jpg is deleted.
-						if (!file.Contains("cross-selling-"+Model.CurrentCampaign.CampaignID)) 
+						// Match is by file name: for campaign 7, cross-selling-7.png stays and
+						// cross-selling-5.jpg and cross-selling-75.png are deleted.
+						if (Path.GetFileNameWithoutExtension(file) != "cross-selling-"+Model.CurrentCampaign.CampaignID) 
 						{
 							File.Delete (file);		
 						}
@@ -77,6 +78,7 @@ public class CrossSellingDownloadImageCommand : EventCommand
 			{
 				request.Url = Model.CurrentCampaign.PictureTabletURL;
 			}
+			ImageUrl = request.Url;
 			
 			HttpServiceComponent server = HttpServiceComponent.Create( "CrossSellingDownloadImage_delegate",
 			                                                          new HttpServiceComponent.CallbackSuccess(this.OnImageDownloadedH) ,
@@ -107,7 +109,7 @@ public class CrossSellingDownloadImageCommand : EventCommand
 			// Save the downloaded image on persitent storage
 			string fileName = Application.persistentDataPath+"/cross-selling/cross-selling-"+Model.CurrentCampaign.CampaignID;
 
-			if (Model.CurrentCampaign.PicturePhoneURL.Contains(".png")) 
+			if (ImageUrl.Contains(".png")) 
 			{
 				fileName+= ".png";
 				File.WriteAllBytes(fileName, ImageTexture.EncodeToPNG());

@@ -49,6 +49,7 @@ public class CrossSellingRetrieveDataCommand : EventCommand, IHttpServiceDelegat
 				storedCampaign["redirect"].Str,
 				storedCampaign["bundle"].Str);
 
+		Model.BroadcastedCampaigns.Clear();
 		if (broadcastedCampaigns != null)
 		{
 			foreach (JSONValue val in broadcastedCampaigns)
@@ -170,6 +171,7 @@ public class CrossSellingRetrieveDataCommand : EventCommand, IHttpServiceDelegat
 	public void OnSuccessH (System.Object result)
 	{
 		JSONArray campaigns = JSONArray.Parse(result as string);
+		Model.Campaigns.Clear();
 
 		if (campaigns.Length > 0) 
 		{
@@ -187,6 +189,8 @@ public class CrossSellingRetrieveDataCommand : EventCommand, IHttpServiceDelegat
 			}
 			CheckCurrentCrossSellingCampaign();
 		}
+		else
+			Model.Busy = false;
 	}
 
 	public void OnErrorH (string error)

@@ -179,6 +179,7 @@ public class Engine : MonoBehaviour {
             FtuSwipe.SetActive(false);
         }
         if(state == "ftuTurn" && Input.GetMouseButtonDown(0)) {
+            state = "endFtuTurn";
             onTurn();
             HOTween.To(purplz.purplz.transform, 1.0f, "localEulerAngles", new Vector3(0,0,360f));
             FtuTurn.SetActive(false);

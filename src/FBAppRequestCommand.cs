@@ -45,7 +45,7 @@ public class FBAppRequestCommand : EventCommand
 			return;
 		}
 
-		dispatcher.Dispatch(FBEvent.LOGIN, new FacebookLoginData("publish_actions", (loginResult) => {
+		dispatcher.Dispatch(FBEvent.LOGIN, new FacebookLoginData("user_friends", (loginResult) => {
 			this.RequestFriends();
 		}));
 	}

@@ -24,7 +24,7 @@ public class FBGetGrantedPermsCommand : EventCommand
 		if((result.Text != string.Empty) && (result.Text != null))
 		{
 			JSONObject response = JSONObject.Parse(result.Text);
-			foreach(JSONValue permission in response.GetArray ("data")){
+			foreach(JSONValue permission in response.GetArray ("data") ?? new JSONArray()){
 				if((permission.Obj.GetString("status")) == "granted"){
 					switch (permission.Obj.GetString ("permission")){
 						case "public_profile":	user.GrantPublicProfile = true;

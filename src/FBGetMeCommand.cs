@@ -45,7 +45,7 @@ public class FBGetMeCommand : EventCommand, IHttpServiceDelegateComponent
 		Debug.Log(str);
 		
 		JSONArray array = JSONArray.Parse(str);
-		if (double.Parse(array[0].Obj.GetString("score")) >= user.BestScore)
+		if (array.Length > 0 && double.Parse(array[0].Obj.GetString("score")) >= user.BestScore)
 		{
 			user.BestScore = int.Parse(array[0].Obj.GetString("score"));
 		}

@@ -23,6 +23,8 @@ public class FacebookConnectMediator : EventMediator {
 	
 	override public void OnRemove() {
 		view.dispatcher.RemoveListener(FBEvent.LOGIN, onLogin);
+		dispatcher.RemoveListener(FBEvent.IS_LOGGED_IN, userIsLoggedIn);
+		dispatcher.RemoveListener(FBEvent.LOGGIN_ERROR, loginError);
 		view.Remove();
 	}
 	

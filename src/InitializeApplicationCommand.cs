@@ -93,6 +93,7 @@ public class InitializeApplicationCommand : EventCommand, IHttpServiceDelegateCo
 	}
 	
 	public void OnErrorH( string error ) {
+		dispatcher.Dispatch(FBEvent.INIT, new FacebookInitData(onInitCallback));
 	}
 	
 	public string Name { get{ return "InitializeApplicationCommand"; } set{}	}

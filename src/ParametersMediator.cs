@@ -29,6 +29,7 @@ public class ParametersMediator : EventMediator {
 		view.dispatcher.RemoveListener(ParametersEvent.MUTE, onMute);
 		view.dispatcher.RemoveListener(FBEvent.LOGIN, onLoggin);
 		view.dispatcher.RemoveListener(FBEvent.LOGOUT, onLogout);
+		dispatcher.RemoveListener(FBEvent.LOGGIN_ERROR, loginError);
 		view.Remove();
 	}
 	

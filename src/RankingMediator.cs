@@ -105,12 +105,16 @@ public class RankingMediator : EventMediator {
 	
 	// GLOBAL_RANKING callback
 	private void showGlobalTop20(IEvent evt) {	
+		globalRanking = (Dictionary<string, RankingVO>)evt.data;
+		if(currentRankingType != "global")
+		{
+			return;
+		}
 		
 		for(int indexList = 1; indexList <= 20; indexList++)
 		{
 			view.ResetRankingItem(indexList);
 		}
-		globalRanking = (Dictionary<string, RankingVO>)evt.data;
 		
 		buildRanking(globalRanking);
 	}

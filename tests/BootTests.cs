@@ -21,12 +21,12 @@ public class BootTests
 	}
 
 	[Fact]
-	public void WithTheAppCenterDownTheSplashStillShows()
+	public void WithTheAppCenterDownTheSplashStillShowsAndTheBannerIsMade()
 	{
 		using (Play play = new Play(server: false).Boot())
 		{
 			Assert.Contains("  SplashView\n", play.Screen);
-			Assert.DoesNotContain("create banner", play.Output);
+			Assert.Contains("MoPub (dummy): create banner", play.Output);
 		}
 	}
 }

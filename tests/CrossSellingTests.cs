@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using Xunit;
 
 // Cross-selling on the seeded campaigns: rocket (capping 2, shown 5 s) and puzzle (no capping, 4 s).
@@ -70,6 +71,7 @@ public class CrossSellingTests
 		}
 	}
 
+	// Missing, though the picture of a campaign whose id starts with this one's is there.
 	[Fact]
 	public void APictureOnDiskIsKeptAndAMissingOneIsDownloadedAgain()
 	{
@@ -80,11 +82,29 @@ public class CrossSellingTests
 			play.Dispatch(CrossSellingRequestEvent.DOWNLOAD_IMAGE);
 			play.Run("wait 1");
 			Assert.DoesNotContain("GET /files/", play.Printed());
-			File.Delete(picture);
+			string other = picture.Replace("rocket", "rocket2");
+			File.Move(picture, other);
 			play.Dispatch(CrossSellingRequestEvent.DOWNLOAD_IMAGE);
 			play.Run("wait 1");
 			Assert.Contains("appcenter: GET /files/rocket-tablet.png", play.Printed());
 			Assert.True(File.Exists(picture));
+			Assert.False(File.Exists(other));
+		}
+	}
+
+	[Fact]
+	public void WithNoCampaignTheNextResumeAsksAgain()
+	{
+		using (Play play = new Play())
+		{
+			using (HttpClient client = new HttpClient())
+			{
+				foreach (string id in new[] { "campaign-rocket", "campaign-puzzle" })
+					client.GetAsync(Config.Instance.AppCenterUrl + "/appcenter/cross-selling-mobile/DELETE/" + id).Result.EnsureSuccessStatusCode();
+			}
+			play.Boot().Printed();
+			play.Run("pause", "resume", "wait 1");
+			Assert.Contains("appcenter: GET /appcenter/cross-selling-mobile/GET", play.Printed());
 		}
 	}
 

@@ -50,6 +50,8 @@ public class FacebookTests
 			Assert.Contains("    FriendScore \"5\"\n", play.Screen);
 			play.Run("click BtnFriends", "wait 1");
 			Assert.Equal("Kim 12,Sam 5,Alex 0", Ranks(play));
+			play.Dispatch(RankingEvent.GET_GLOBAL_TOP_20);
+			Assert.Equal("Kim 12,Sam 5,Alex 0", Ranks(play));
 			play.Run("click BtnGlobal");
 			Assert.Equal(Global, Ranks(play));
 		}
@@ -128,6 +130,18 @@ public class FacebookTests
 			Assert.Contains("    BtnFbLogin\n", play.Screen);
 			Restart(play);
 			Assert.DoesNotContain("already logged in", play.Printed());
+		}
+	}
+
+	[Fact]
+	public void ANewPlayerWithNoRankingEntryPutsHisBestScore()
+	{
+		using (Play play = new Play(facebook: true).Boot())
+		{
+			string account = Environment.GetEnvironmentVariable("FACEBOOK_ACCOUNT");
+			File.WriteAllText(account, File.ReadAllText(account).Replace("\"1001\"", "\"1009\""));
+			play.Run("click BtnPlay", "click BtnFbLogin", "wait 2");
+			Assert.Contains("appcenter: POST /appcenter/ranking/PUT/1009 ", play.Output);
 		}
 	}
 

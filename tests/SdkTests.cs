@@ -205,6 +205,49 @@ public class SdkTests
 				play.Run("wait 0.5");
 				Assert.Contains("facebook: app request \"Ride!\" to " + ids("f{0}", friends) + (friends < 50 ? "," + ids("i{0}", 50 - friends) : "") + "\n", play.Printed());
 			}
+			// Without the friends permission, the request asks for it first.
+			play.Dispatch(FBEvent.LOGOUT);
+			play.Dispatch(FBEvent.LOGIN, new FacebookLoginData("public_profile", null));
+			play.Run("wait 0.1");
+			play.Dispatch(FBEvent.APP_REQUEST, new FacebookAppRequestData("Ride!", Facebook.OGActionType.Send, "", null));
+			play.Run("wait 0.5");
+			play.Dispatch(FBEvent.API, new FacebookApiData("me/permissions", Facebook.HttpMethod.GET, r => me = r.Text));
+			play.Run("wait 0.1");
+			Assert.Contains("\"user_friends\"", me);
+		}
+	}
+
+	// The tutorial on hand-built parts of the engine scene: the swipe, then the turn, whose click
+	// scores once though a second click follows within the second.
+	[Fact]
+	public void TheTutorialTurnScoresOnce()
+	{
+		using (Play play = new Play().Boot())
+		{
+			GameObject engine = new GameObject("Engine"), rider = new GameObject("Rider"), combo = new GameObject("Combo");
+			foreach (string path in new[] { "halfPipe/back", "background/EndSky" })
+			{
+				string[] names = path.Split('/');
+				GameObject parent = new GameObject(names[0]), part = new GameObject(names[1]);
+				parent.transform.parent = engine.transform;
+				part.transform.parent = parent.transform;
+				part.AddComponent<Renderer>();
+			}
+			rider.AddComponent<Rigidbody2D>();
+			PurplzScript purplz = rider.AddComponent<PurplzScript>();
+			purplz.enabled = false;
+			purplz.purplz = rider;
+			combo.AddComponent<UILabel>();
+			combo.AddComponent<Combo>();
+			Engine.isFtu = true;
+			Engine game = engine.AddComponent<Engine>();
+			game.purplz = purplz;
+			game.comboSprite = combo;
+			game.scoreTxt = engine.AddComponent<UILabel>();
+			game.FtuSwipe = new GameObject("FtuSwipe");
+			game.FtuTurn = new GameObject("FtuTurn");
+			play.Run("wait 1", "tap 10 10", "wait 1.5", "tap 10 10", "tap 10 10");
+			Assert.Equal("001", game.scoreTxt.text);
 		}
 	}
 
