@@ -51,13 +51,13 @@ namespace Branono
 					uint hash_table_offset = this.swap (this.reader.ReadUInt32 ());
 					string[] originalStrings = this.GetStrings (msgCount, originalOffset);
 					string[] translatedStrings = this.GetStrings (msgCount, translatedOffset);
-					Dictionary<string, string> local1 = new Dictionary<string, string> (originalStrings.Length);
+					Dictionary<string, string> translations = new Dictionary<string, string> (originalStrings.Length);
 					int n = 0;
 					while ((n < originalStrings.Length)) {
-						local1.Add (originalStrings [n], translatedStrings [n]);
+						translations.Add (originalStrings [n], translatedStrings [n]);
 						n++;
 					}
-					this.messages = local1;
+					this.messages = translations;
 				}
 				return this.messages;
 			}
@@ -96,14 +96,13 @@ namespace Branono
 			uint i = 0;
 			while ((i < numberOfStrings)) {
 				this.stream.Seek ((offset + (i * 8)), SeekOrigin.Begin);
-				uint num4 = this.swap (this.reader.ReadUInt32 ());
-				uint num5 = this.swap (this.reader.ReadUInt32 ());
-				this.stream.Seek (num5, SeekOrigin.Begin);
-				byte[] bytes = this.reader.ReadBytes ((int)num4);
+				uint length = this.swap (this.reader.ReadUInt32 ());
+				uint stringOffset = this.swap (this.reader.ReadUInt32 ());
+				this.stream.Seek (stringOffset, SeekOrigin.Begin);
+				byte[] bytes = this.reader.ReadBytes ((int)length);
 
 				// The catalog strings are decoded as UTF-8 so that accented characters are kept.
-				string stringToDictionnay = System.Text.Encoding.UTF8.GetString(bytes);
-				strings.Add(stringToDictionnay);
+				strings.Add(System.Text.Encoding.UTF8.GetString(bytes));
 
 				i++;
 			}
