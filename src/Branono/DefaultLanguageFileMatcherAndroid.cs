@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Branono
 {
 	public class DefaultLanguageFileMatcherAndroid : ILanguageFileMatcher
@@ -7,8 +5,6 @@ namespace Branono
 		public DefaultLanguageFileMatcherAndroid ()
 		{
 		}
-		
-		static Dictionary<string, int> languagesFilesMap;
 		
 		#region ILanguageFileMatcher implementation
 		

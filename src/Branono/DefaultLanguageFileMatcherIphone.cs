@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Branono
 {
 	public class DefaultLanguageFileMatcherIphone : ILanguageFileMatcher
@@ -7,7 +5,6 @@ namespace Branono
 		public DefaultLanguageFileMatcherIphone ()
 		{
 		}
-		static Dictionary<string, int> languagesFilesMap;
 
 		#region ILanguageFileMatcher implementation
 		
