@@ -13,6 +13,6 @@ public class LoadIntertstitialCommand : Command
 	{
 		Debug.Log("LoadIntertstitialCommand: Execute.");
 		
-		ServiceLocator.Instance.MoPub.LoadIntetstitial();
+		ServiceLocator.Instance.MoPub.LoadInterstitial();
 	}
 }

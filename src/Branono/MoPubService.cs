@@ -69,7 +69,7 @@ public class MoPubService : MonoBehaviour, IMoPubDelegate
 		this._HideBanner ();
 	}
 
-	public void LoadIntetstitial ()
+	public void LoadInterstitial ()
 	{
 		this._InterstitialTryToLoad = 0;
 		this._LoadInterstitial ();		
