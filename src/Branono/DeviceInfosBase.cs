@@ -118,7 +118,7 @@ namespace Branono
 			
 		}
 		
-		public virtual bool IsAppInstalled(string packakeName)
+		public virtual bool IsAppInstalled(string packageName)
 		{
 			return false;
 		}

@@ -52,9 +52,9 @@ namespace Branono
 			CanReachGoogle = (connectionStatus & 4) == 4;
 		}
 
-		public override bool IsAppInstalled(string packakeName)
+		public override bool IsAppInstalled(string packageName)
 		{
-			string scheme = packakeName.Split(new char[]{'.'})[2];
+			string scheme = packageName.Split(new char[]{'.'})[2];
 			scheme += "://";
 			return ALUDeviceInfos_IsAppInstalled(scheme);
 		}
