@@ -320,8 +320,7 @@ public class MoPubService : MonoBehaviour, IMoPubDelegate
 		manager = uniq;
 		#endif
 		if (manager == null) {
-			ALUMoPubDummyManager dummy = gameObject.AddComponent<ALUMoPubDummyManager>();
-			manager = dummy;
+			manager = gameObject.AddComponent<ALUMoPubDummyManager>();
 		}
 		
 		this.manager.MoPubDelegate = this;
