@@ -30,7 +30,7 @@ namespace Branono.Services {
 
         public static ICloudRequest createAuthRequest( ICloudService service )
         {
-            ICloudRequest request = createRequestWithMethod( service, "auth" );
+            ICloudRequest request = createRequestWithMethod( service, CloudConsts.RequestTypeAuth );
 
             request.Method = "GET";
 
@@ -56,9 +56,7 @@ namespace Branono.Services {
                 userData = service.UserData.UserData.JsonData.ToString();
             }
 
-            string path = "push";
-
-            var request = createRequestWithMethod( service, path );
+            var request = createRequestWithMethod( service, CloudConsts.RequestTypePush );
             var vars = new AppCenterVariables();
 
             vars["userData"] = userData;
@@ -77,9 +75,7 @@ namespace Branono.Services {
 
         public static ICloudRequest createPullRequest( ICloudService service, PullRequestCallback callback )
         {
-            string path = "pull";
-
-            var request = createRequestWithMethod( service, path );
+            var request = createRequestWithMethod( service, CloudConsts.RequestTypePull );
             var vars = new AppCenterVariables();
 
             request.Method = "POST";

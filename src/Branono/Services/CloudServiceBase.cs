@@ -32,20 +32,20 @@ namespace Branono.Services {
                     string archName;
                     switch( arch ) {
                     case CloudArch.DEV:
-                        archName = "dev";
+                        archName = CloudConsts.ArchDevSubdomain;
                         break;
                         
                     case CloudArch.PREPROD:
-                        archName = "game-pp";
+                        archName = CloudConsts.ArchPreprodSubdomain;
                         break;
                         
                     case CloudArch.PROD:
                     default:
-                        archName = "game";
+                        archName = CloudConsts.ArchProdSubdomain;
                         break;
                     }
                     
-                    requestBaseUrl = string.Format("{0}.{1}/{2}/{3}", archName, "gamecloud.example", AppPath, "cloud");
+                    requestBaseUrl = string.Format("{0}.{1}/{2}/{3}", archName, CloudConsts.RequestHost, AppPath, CloudConsts.RequestCloudPath);
                     
                 }  
                 
@@ -76,7 +76,7 @@ namespace Branono.Services {
                 return false;
             }
 
-            return ( request.MethodName != "auth" && this.Token == null );
+            return ( request.MethodName != CloudConsts.RequestTypeAuth && this.Token == null );
         }
 
         private void Auth()
