@@ -50,7 +50,7 @@ namespace Branono
             Insights.transform.parent = BranonoLibrary.transform;
             ServiceLocator.Instance.Insights = Insights.AddComponent<InsightsTracker>();
 
-            System.Type type = (ServiceLocator.Instance.DeviceInfos.OperatingSystem == "web") ? typeof(InsightsWebTracker) : typeof(InsightsMobileTracker);
+            System.Type type = (ServiceLocator.Instance.DeviceInfos.OperatingSystem == DeviceInfosBase.OS_WEB) ? typeof(InsightsWebTracker) : typeof(InsightsMobileTracker);
             Debug.Log("Insights Tracker type: " + type);
 
             ServiceLocator.Instance.Insights.Initialize(type, string.Empty);
