@@ -22,7 +22,7 @@ public class MainContext : MVCSContext
 		commandBinder.Bind(MoPubEvent.CREATE_BANNER).To<CreateBannerCommand>();
         commandBinder.Bind(MoPubEvent.SHOW_BANNER).To<ShowBannerCommand>();
 		commandBinder.Bind(MoPubEvent.HIDE_BANNER).To<HideBannerCommand>();
-		commandBinder.Bind(MoPubEvent.LOAD_INTERSTITIAL).To<LoadIntertstitialCommand>();
+		commandBinder.Bind(MoPubEvent.LOAD_INTERSTITIAL).To<LoadInterstitialCommand>();
 		commandBinder.Bind(MoPubEvent.SHOW_INTERSTITIAL).To<ShowInterstitialCommand>();
         commandBinder.Bind(MoPubEvent.SHOW_PANEL).To<ShowMoPubPanelCommand>();
         commandBinder.Bind(MoPubEvent.HIDE_PANEL).To<HideMoPubPanelCommand>();

@@ -3,15 +3,15 @@ using strange.extensions.command.impl;
 
 using Branono;
 
-public class LoadIntertstitialCommand : Command
+public class LoadInterstitialCommand : Command
 {
-	public LoadIntertstitialCommand()
+	public LoadInterstitialCommand()
 	{
 	}
 	
 	public override void Execute()
 	{
-		Debug.Log("LoadIntertstitialCommand: Execute.");
+		Debug.Log("LoadInterstitialCommand: Execute.");
 		
 		ServiceLocator.Instance.MoPub.LoadInterstitial();
 	}
