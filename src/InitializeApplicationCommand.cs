@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using System.Collections.Generic;
-
 using Branono;
 using Branono.Services;
 
@@ -11,7 +9,6 @@ using strange.extensions.command.impl;
 using strange.extensions.signal.impl;
 
 public class InitializeApplicationCommand : EventCommand, IHttpServiceDelegateComponent {
-	private static Dictionary<string, int> cz;
 	public InitializeApplicationCommand() {}
 
 	[Inject]
