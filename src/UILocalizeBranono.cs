@@ -26,9 +26,9 @@ public class UILocalizeBranono : MonoBehaviour
 	void OnLocalize ()
 	{
 		if (string.IsNullOrEmpty (this.key)) {
-			UILabel component = this.GetComponent<UILabel> ();
-			if (component != null) {
-				this.key = component.text;
+			UILabel label = this.GetComponent<UILabel> ();
+			if (label != null) {
+				this.key = label.text;
 			}
 		}
 		
@@ -41,20 +41,20 @@ public class UILocalizeBranono : MonoBehaviour
 		set {
 			
 			if (!string.IsNullOrEmpty (value)) {
-				UIWidget component = this.GetComponent<UIWidget> ();
-				UILabel uILabel = component as UILabel;
-				UISprite uISprite = component as UISprite;
+				UIWidget widget = this.GetComponent<UIWidget> ();
+				UILabel label = widget as UILabel;
+				UISprite sprite = widget as UISprite;
 				
-				if (uILabel != null) {
-					UIInput component2 = NGUITools.FindInParents<UIInput> (uILabel.gameObject);
-					if (component2 != null && component2.label == uILabel) {
-						component2.defaultText = value;
+				if (label != null) {
+					UIInput input = NGUITools.FindInParents<UIInput> (label.gameObject);
+					if (input != null && input.label == label) {
+						input.defaultText = value;
 					} else {
-						uILabel.text = value;
+						label.text = value;
 					}
-				} else if (uISprite != null) {
-					uISprite.spriteName = value;
-					uISprite.MakePixelPerfect ();
+				} else if (sprite != null) {
+					sprite.spriteName = value;
+					sprite.MakePixelPerfect ();
 				}
 			}
 		}
