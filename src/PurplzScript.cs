@@ -13,7 +13,7 @@ public class PurplzScript : MonoBehaviour
 
 	public TurnDelegate MyTurnDelegate { get; set; }
 
-	public TurnDelegate MyFallDelegate { get; set; }
+	public FallDelegate MyFallDelegate { get; set; }
 
 	public bool onPipe = true;
 	public bool isTurning;
