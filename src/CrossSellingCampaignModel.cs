@@ -1,7 +1,7 @@
 public class CrossSellingCampaignModel
 {
 	public CrossSellingCampaignModel(string id, int capping, int count, int time, string picture_phone, 
-		string picture_tablet, string redirec, string bundle) 
+		string picture_tablet, string redirect, string bundle) 
 	{
 		CampaignID = id;
 		CappingDisplay = capping;
@@ -9,7 +9,7 @@ public class CrossSellingCampaignModel
         DisplayTime = time;
         PicturePhoneURL = picture_phone;
         PictureTabletURL = picture_tablet;
-        RedirectURL = redirec;
+        RedirectURL = redirect;
         BundleID = bundle;
 	}
 	
