@@ -119,13 +119,13 @@ public class Config : ScriptableObject
             //The app id is retrieved following the platform we're running in
             switch (ServiceLocator.Instance.DeviceInfos.OperatingSystem)
             {
-                case "web":
+                case DeviceInfosBase.OS_WEB:
                     return WebId;
-                case "ios":
+                case DeviceInfosBase.OS_IOS:
                     return IosId;
-                case "android":
+                case DeviceInfosBase.OS_ANDROID:
                     return AndroidId;
-                case "windows":
+                case DeviceInfosBase.OS_WINDOWS:
                     return WindowsId;
                 default:
                     return WebId;
