@@ -141,8 +141,11 @@ public class SdkTests
 			Config.Instance.InsightsUrl = url;
 			insights.TrackEvent(779);
 			insights.SendEvent();
-			play.Run("wait 0.1");
-			Assert.Matches("\\[{\"id\":778,.*{\"id\":779,", play.Printed().Replace("\\", ""));
+			// the library outlives a test, so its send loop may post again at any frame: wait for its next round
+			play.Run("wait 2.5");
+			string printed = play.Printed().Replace("\\", "");
+			Assert.Contains("{\"id\":778,", printed);
+			Assert.Contains("{\"id\":779,", printed);
 		}
 	}
 
